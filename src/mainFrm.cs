@@ -74,7 +74,7 @@ namespace RegexTools
             int i = 0;
             // Line breaks are removed entirely before splitting, so text on separate lines joins
             // into one string before the pattern is applied.
-            foreach (string substring in reg.Split(txtString.Text.Replace("\r\n", "")))
+            foreach (string substring in reg.Split(txtString.Text.Replace(Environment.NewLine, "")))
             {
                 // Empty pieces are dropped and not numbered. For example, "a,,b" split on ","
                 // gives "a", "", "b" and prints "0: a" and "1: b".
