@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Collections.Specialized;
 using System.Configuration;
 using System.IO;
 using System.Xml;
@@ -9,23 +10,27 @@ namespace RegexTools
     public class AppSittings
     {
         /// <summary>
+        /// 可写的配置项副本（运行时的 AppSettings 只读，且每次运行只读取一次）
+        /// </summary>
+        private static NameValueCollection appSettings = new NameValueCollection(ConfigurationSettings.AppSettings);
+        /// <summary>
         /// 默认正规表达式
         /// </summary>
         public static string DefaultRegexString
         {
             set
             {
-                ConfigurationSettings.AppSettings.Set("DefaultRegexString", value); ;
+                appSettings.Set("DefaultRegexString", value); ;
                 setAppSettingValue("DefaultRegexString", value);
             }
             get
             {
                 // A missing key yields an empty string rather than null.
-                if (ConfigurationSettings.AppSettings["DefaultRegexString"] == null)
+                if (appSettings["DefaultRegexString"] == null)
                 {
                     return string.Empty;
                 }
-                return ConfigurationSettings.AppSettings["DefaultRegexString"];
+                return appSettings["DefaultRegexString"];
             }
 
         }
@@ -36,7 +41,7 @@ namespace RegexTools
         {
             set
             {
-                ConfigurationSettings.AppSettings.Set("IgnoreCase", value.ToString());
+                appSettings.Set("IgnoreCase", value.ToString());
                 setAppSettingValue("IgnoreCase", value.ToString());
             }
             get
@@ -45,11 +50,11 @@ namespace RegexTools
                 // bool.Parse, which accepts "True" or "False" in any case and throws
                 // FormatException otherwise. The setter writes value.ToString(), which parses
                 // back.
-                if (string.IsNullOrEmpty(ConfigurationSettings.AppSettings["IgnoreCase"]))
+                if (string.IsNullOrEmpty(appSettings["IgnoreCase"]))
                 {
                     return false;
                 }
-                return bool.Parse(ConfigurationSettings.AppSettings["IgnoreCase"]);
+                return bool.Parse(appSettings["IgnoreCase"]);
             }
 
         }
@@ -60,18 +65,18 @@ namespace RegexTools
         {
             set
             {
-                ConfigurationSettings.AppSettings.Set("HightlightColor", value);
+                appSettings.Set("HightlightColor", value);
                 setAppSettingValue("HightlightColor", value);
             }
             get
             {
-                if (string.IsNullOrEmpty(ConfigurationSettings.AppSettings["HightlightColor"]))
+                if (string.IsNullOrEmpty(appSettings["HightlightColor"]))
                 {
-                    // "Red" is a known colour name that Color.FromName resolves, and it matches
-                    // the label's designer colour.
+                    // "Red" is a known colour name that ColorTranslator.FromHtml resolves, and it
+                    // matches the label's designer colour.
                     return "Red";
                 }
-                return ConfigurationSettings.AppSettings["HightlightColor"];
+                return appSettings["HightlightColor"];
             }
 
         }

@@ -14,9 +14,7 @@ namespace RegexTools
             InitializeComponent();
             //初始化
             txtRegexString.Text = AppSittings.DefaultRegexString;
-            // For an unknown name, Color.FromName returns a colour with all ARGB components zero
-            // rather than throwing.
-            lblHightlightColor.BackColor = Color.FromName(AppSittings.HightlightColor); ;
+            lblHightlightColor.BackColor = ColorTranslator.FromHtml(AppSittings.HightlightColor); ;
             cbIgnoreCase.Checked = AppSittings.IgnoreCase;
         }
         /// <summary>
@@ -51,9 +49,9 @@ namespace RegexTools
         private void btnSave_Click(object sender, EventArgs e)
         {
             AppSittings.DefaultRegexString = txtRegexString.Text;
-            // The colour is stored as text and read back through Color.FromName in the
-            // constructor, so these two conversions must stay paired.
-            AppSittings.HightlightColor = lblHightlightColor.BackColor.Name;
+            // The colour is stored as HTML text and read back through ColorTranslator.FromHtml in
+            // the constructor and in find, so these conversions must stay paired.
+            AppSittings.HightlightColor = ColorTranslator.ToHtml(lblHightlightColor.BackColor);
             AppSittings.IgnoreCase = cbIgnoreCase.Checked;
             this.Close();
         }

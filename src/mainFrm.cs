@@ -54,7 +54,7 @@ namespace RegexTools
                 {
                     // Zero-length matches are skipped because they have no characters to colour.
                     txtResult.Select(m.Index, m.Length);
-                    txtResult.SelectionColor = Color.FromName(AppSittings.HightlightColor);
+                    txtResult.SelectionColor = ColorTranslator.FromHtml(AppSittings.HightlightColor);
                     // A new bold font is built from the form's font for each highlighted match.
                     txtResult.SelectionFont = new Font(Font, FontStyle.Bold);
                 }
