@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -139,6 +140,7 @@ namespace RegexTools
             // 
             // dgvItemList
             // 
+            this.dgvItemList.AllowUserToAddRows = false;
             this.dgvItemList.AllowUserToOrderColumns = true;
             this.dgvItemList.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.dgvItemList.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -381,7 +383,11 @@ namespace RegexTools
         /// </summary>
         private void fillDataList(string typeName) 
         {
-            this.bindingSource1.DataSource = RegexLibrary.GetItemTable(typeName);
+            DataTable itemTable = RegexLibrary.GetItemTable(typeName);
+            // New items are typed into a blank row at the end of the table. The grid's own new row is
+            // off: Mono calls AddNew as soon as that row is entered, which leaves extra blank rows.
+            itemTable.Rows.Add();
+            this.bindingSource1.DataSource = itemTable;
             this.dgvItemList.DataSource = this.bindingSource1;
         }
 
@@ -417,6 +423,11 @@ namespace RegexTools
                                                   this.dgvItemList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString());
                     }
                 }
+                // The filled blank row is now an item, so another blank row takes its place.
+                if (IsSave && IsNew)
+                {
+                    ((DataTable)this.bindingSource1.DataSource).Rows.Add();
+                }
                 if (!IsSave)
                 {
                     this.dgvItemList.CancelEdit();
@@ -436,6 +447,14 @@ namespace RegexTools
         private void dgvItemList_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
             OldValue = this.dgvItemList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+            // Editing the blank row, the last one in the table, starts a new item as a user-added row
+            // does.
+            DataTable itemTable = (DataTable)this.bindingSource1.DataSource;
+            if (((DataRowView)this.dgvItemList.Rows[e.RowIndex].DataBoundItem).Row == itemTable.Rows[itemTable.Rows.Count - 1])
+            {
+                dgvItemList_UserAddedRow(sender, new DataGridViewRowEventArgs(this.dgvItemList.Rows[e.RowIndex]));
+                e.Cancel = !IsNew;
+            }
         }
 
         private void dgvItemList_UserAddedRow(object sender, DataGridViewRowEventArgs e)
