@@ -479,6 +479,9 @@ namespace RegexTools
 
         private void tsmiDelete_Click(object sender, EventArgs e)
         {
+            // Under Mono a right-click starts editing the current cell; that edit ends here, before
+            // the grid is refilled, so its text is not written into another row.
+            this.dgvItemList.EndEdit();
             // When only cells are selected, their whole rows are selected, so a deletion always
             // works on complete items named by column 0.
             if (this.dgvItemList.SelectedRows.Count == 0 && this.dgvItemList.SelectedCells.Count > 0)
