@@ -87,14 +87,14 @@ namespace RegexTools
         /// <param name="value"></param>
         private static void setAppSettingValue(string name, string value)
         {
-            // The path depends on the current working directory and a fixed file name. The file is
-            // created on the first write if absent.
-            if (!File.Exists(Path.Combine(Environment.CurrentDirectory, "RegexTools.exe.config")))
+            // The file is the executable's own config in its folder, the one the configuration system
+            // reads, whatever the working directory. It is created on the first write if absent.
+            if (!File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RegexTools.exe.config")))
             {
                 createConfigXML();
             }
             XmlDocument doc = new XmlDocument();         
-            doc.Load(Path.Combine(Environment.CurrentDirectory , "RegexTools.exe.config"));
+            doc.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RegexTools.exe.config"));
             // Only an existing add element is updated, and a key absent from the file is not
             // written at all. So every key used here must also be created in createConfigXML.
             XmlNode node = doc.SelectSingleNode("/configuration/appSettings/add[@key='" + name + "']");
@@ -104,7 +104,7 @@ namespace RegexTools
                 el.SetAttribute("value", value);
             }
             // Each call rewrites the whole file, so saving the options rewrites it three times.
-            doc.Save(Path.Combine(Environment.CurrentDirectory, "RegexTools.exe.config"));
+            doc.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RegexTools.exe.config"));
         }
         /// <summary>
         /// 创建配置文件
@@ -112,7 +112,7 @@ namespace RegexTools
         private static void createConfigXML()
         {
             // Opening the writer replaces any existing file at this path.
-            XmlTextWriter writer = new XmlTextWriter(Path.Combine(Environment.CurrentDirectory, "RegexTools.exe.config"), System.Text.Encoding.UTF8);
+            XmlTextWriter writer = new XmlTextWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RegexTools.exe.config"), System.Text.Encoding.UTF8);
 
             //使用Formatting属性指定自动产生的XML格式，Indented为将每一个子元素缩排
             writer.Formatting = System.Xml.Formatting.Indented;

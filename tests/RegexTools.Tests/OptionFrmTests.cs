@@ -11,10 +11,13 @@ namespace RegexTools.Tests
     {
         private static readonly Color Picked = Color.FromArgb(128, 64, 0);
 
+        // The settings go into the config beside the program, not into the working folder.
+        private static readonly string Config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RegexTools.exe.config");
+
         private static string Saved(string key)
         {
             XmlDocument doc = new XmlDocument();
-            doc.Load("RegexTools.exe.config");
+            doc.Load(Config);
             return ((XmlElement)doc.SelectSingleNode("/configuration/appSettings/add[@key='" + key + "']")).GetAttribute("value");
         }
 
@@ -60,13 +63,14 @@ namespace RegexTools.Tests
         [Fact]
         public void CancelSavesNothing()
         {
+            string before = File.ReadAllText(Config);
             RegexOptionFrm options = new RegexOptionFrm();
             options.Show();
             Find<TextBox>(options, "txtRegexString").Text = "zzz";
             Find<CheckBox>(options, "cbIgnoreCase").Checked = true;
             Find<Button>(options, "btnCannel").PerformClick();
             Assert.True(options.IsDisposed);
-            Assert.False(File.Exists("RegexTools.exe.config"));
+            Assert.Equal(before, File.ReadAllText(Config));
             Assert.Equal(string.Empty, AppSittings.DefaultRegexString);
             Assert.False(AppSittings.IgnoreCase);
         }
