@@ -65,6 +65,25 @@ namespace RegexTools
         }
 
         /// <summary>
+        /// 名称的 XPath 字符串（名称中可以有单引号和双引号）
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        private static string XPathString(string value)
+        {
+            if (!value.Contains("'"))
+            {
+                return "'" + value + "'";
+            }
+            if (!value.Contains("\""))
+            {
+                return "\"" + value + "\"";
+            }
+            // A name holding both quote characters is joined from pieces, with each ' quoted by ".
+            return "concat('" + value.Replace("'", "', \"'\", '") + "')";
+        }
+
+        /// <summary>
         /// 创建 正规表达式库
         /// </summary>
         public static void CreatRegexLibrary()
@@ -157,7 +176,7 @@ namespace RegexTools
             {
                 // //Type matches a Type of this name at any depth, so the children of every Type
                 // sharing the name are returned together.
-                xnl = xmldoc.SelectNodes("//Type[@name='" + TypeName + "']/Type");
+                xnl = xmldoc.SelectNodes("//Type[@name=" + XPathString(TypeName) + "]/Type");
             }
             return xnl;
         }
@@ -178,7 +197,7 @@ namespace RegexTools
             {
                 // SelectSingleNode gives the first match in document order, or null when no Type
                 // carries the name.
-                xn = xmldoc.SelectSingleNode("//Type[@name='" + TypeName + "']");
+                xn = xmldoc.SelectSingleNode("//Type[@name=" + XPathString(TypeName) + "]");
             }
             return xn;
         }
@@ -200,11 +219,11 @@ namespace RegexTools
             if (ParentTypeName != RootNodeName)
             {
                 // This matches the child under any Type with the parent's name.
-                xn = xmldoc.SelectSingleNode("//Type[@name='" + ParentTypeName + "']/Type[@name='" + NewTypeName + "']");
+                xn = xmldoc.SelectSingleNode("//Type[@name=" + XPathString(ParentTypeName) + "]/Type[@name=" + XPathString(NewTypeName) + "]");
             }
             else
             {
-                xn = xmldoc.SelectSingleNode("/RegexLibrary/Type[@name='" + NewTypeName + "']");
+                xn = xmldoc.SelectSingleNode("/RegexLibrary/Type[@name=" + XPathString(NewTypeName) + "]");
             }
             if (xn == null)
             {
@@ -241,7 +260,7 @@ namespace RegexTools
                 if (ParentTypeName != RootNodeName)
                 {
                     // The first Type with this name in document order receives the new child.
-                    xn = xmldoc.SelectSingleNode("//Type[@name='" + ParentTypeName + "']");
+                    xn = xmldoc.SelectSingleNode("//Type[@name=" + XPathString(ParentTypeName) + "]");
                 }
                 else
                 {
@@ -276,11 +295,11 @@ namespace RegexTools
                 XmlNode xn;
                 if (ParentTypeName != RootNodeName)
                 {
-                    xn = xmldoc.SelectSingleNode("//Type[@name='" + ParentTypeName + "']/Type[@name='" + OldTypeName + "']");
+                    xn = xmldoc.SelectSingleNode("//Type[@name=" + XPathString(ParentTypeName) + "]/Type[@name=" + XPathString(OldTypeName) + "]");
                 }
                 else
                 {
-                    xn = xmldoc.SelectSingleNode("/RegexLibrary/Type[@name='" + OldTypeName + "']");
+                    xn = xmldoc.SelectSingleNode("/RegexLibrary/Type[@name=" + XPathString(OldTypeName) + "]");
                 }
                 // A missing category returns false without any message, unlike the failures caught
                 // below.
@@ -315,11 +334,11 @@ namespace RegexTools
                 XmlNode xn;
                 if (ParentTypeName != RootNodeName)
                 {
-                    xn = xmldoc.SelectSingleNode("//Type[@name='" + ParentTypeName + "']/Type[@name='" + TypeName + "']");
+                    xn = xmldoc.SelectSingleNode("//Type[@name=" + XPathString(ParentTypeName) + "]/Type[@name=" + XPathString(TypeName) + "]");
                 }
                 else
                 {
-                    xn = xmldoc.SelectSingleNode("/RegexLibrary/Type[@name='" + TypeName + "']");
+                    xn = xmldoc.SelectSingleNode("/RegexLibrary/Type[@name=" + XPathString(TypeName) + "]");
                 }
                 if (xn == null)
                 {
@@ -382,7 +401,7 @@ namespace RegexTools
                 // descendant:: includes Items in nested sub-Types, and every Type sharing the name
                 // contributes. An XPath node-set holds each node once, so an Item under a Type
                 // nested inside a Type of the same name is listed once.
-                xnl = xmldoc.SelectNodes("//Type[@name='" + TypeName + "']/descendant::Item");
+                xnl = xmldoc.SelectNodes("//Type[@name=" + XPathString(TypeName) + "]/descendant::Item");
             }
             return xnl;
         }
@@ -424,7 +443,7 @@ namespace RegexTools
                 XmlNode xn;
                 if (ParentTypeName != RootNodeName)
                 {
-                    xn = xmldoc.SelectSingleNode("//Type[@name='" + ParentTypeName + "']");
+                    xn = xmldoc.SelectSingleNode("//Type[@name=" + XPathString(ParentTypeName) + "]");
                 }
                 else
                 {
@@ -442,7 +461,7 @@ namespace RegexTools
                     // Other Item methods in this class look an Item up by name alone, with no
                     // category. So this duplicate check covers the whole document, not just the
                     // parent Type, and Item names stay unique across the library.
-                    XmlNode _xn = xmldoc.SelectSingleNode("//Item[@name='" + ItemName + "']");
+                    XmlNode _xn = xmldoc.SelectSingleNode("//Item[@name=" + XPathString(ItemName) + "]");
                     if (_xn != null)
                     {
                         MessageBox.Show("当前表达式说明已经存在！");
@@ -508,7 +527,7 @@ namespace RegexTools
                 }
                 XmlDocument xmldoc = RegexLibrary.GetRegexLibraryXML();
                 // This takes the first Item in document order with this name, in any category.
-                XmlNode xn = xmldoc.SelectSingleNode("//Item[@name='" + ItemName + "']");
+                XmlNode xn = xmldoc.SelectSingleNode("//Item[@name=" + XPathString(ItemName) + "]");
                 if (xn != null)
                 {
                     XmlElement xe = (XmlElement)xn;
@@ -535,7 +554,7 @@ namespace RegexTools
             try
             {
                 XmlDocument xmldoc = RegexLibrary.GetRegexLibraryXML();
-                XmlNode xn = xmldoc.SelectSingleNode("//Item[@name='" + ItemName + "']");
+                XmlNode xn = xmldoc.SelectSingleNode("//Item[@name=" + XPathString(ItemName) + "]");
                 if (xn != null)
                 {
                     XmlElement xe = (XmlElement)xn;
@@ -561,7 +580,7 @@ namespace RegexTools
             try
             {
                 XmlDocument xmldoc = RegexLibrary.GetRegexLibraryXML();
-                XmlNode xn = xmldoc.SelectSingleNode("//Item[@name='" + ItemName + "']");
+                XmlNode xn = xmldoc.SelectSingleNode("//Item[@name=" + XPathString(ItemName) + "]");
                 if (xn != null)
                 {
                     XmlElement xe = (XmlElement)xn;
@@ -587,7 +606,7 @@ namespace RegexTools
             try
             {
                 XmlDocument xmldoc = RegexLibrary.GetRegexLibraryXML();
-                XmlNode xn = xmldoc.SelectSingleNode("//Item[@name='" + ItmeName + "']");
+                XmlNode xn = xmldoc.SelectSingleNode("//Item[@name=" + XPathString(ItmeName) + "]");
                 if (xn != null)
                 {
                     // Only the first Item with this name is removed.

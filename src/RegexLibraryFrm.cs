@@ -256,13 +256,17 @@ namespace RegexTools
             }
             RootNode.Expand();
             this.tvLibrary.Nodes.Add(RootNode);
+            // The grid starts with the root's items, so the root starts as the selected category.
+            this.tvLibrary.SelectedNode = RootNode;
         }
 
         /// <summary>
-        /// Any click reloads the grid for the clicked category, matched only by its text.
+        /// Any click, a right-click too, selects the clicked category and reloads the grid for it,
+        /// matched only by its text, so that new items go into the category shown.
         /// </summary>
         private void tvLibrary_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
+            this.tvLibrary.SelectedNode = e.Node;
             fillDataList(e.Node.Text);
         }
 
@@ -446,7 +450,7 @@ namespace RegexTools
 
         private void dgvItemList_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            OldValue = this.dgvItemList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+            OldValue = Convert.ToString(this.dgvItemList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
             // Editing the blank row, the last one in the table, starts a new item as a user-added row
             // does.
             DataTable itemTable = (DataTable)this.bindingSource1.DataSource;
@@ -505,10 +509,9 @@ namespace RegexTools
                 DialogResult dr = MessageBox.Show("确定删除当前选择的记录？\n被选择的记录说明列表：\n" + itemNameString, "确定删除", MessageBoxButtons.YesNo);
                 if (dr.ToString() == "Yes")
                 {
-                    var result = false;
-                    // Only the outcome of the last delete is kept in result, so the error message
-                    // appears only when the final name in the list fails.
-                    itemNameList.ForEach(name => result = RegexLibrary.DeleteItme(name));
+                    var result = true;
+                    // The first failed delete stops the rest, as the error message says.
+                    itemNameList.ForEach(name => result = result && RegexLibrary.DeleteItme(name));
                     // The list is reloaded even after a failure, so the grid shows what the
                     // library still holds.
                     fillDataList(this.tvLibrary.SelectedNode.Text);

@@ -37,16 +37,26 @@ namespace RegexTools
             txtResult.Text = txtString.Text;
             Regex reg;
 
-            //获取是否忽略大小写配置
-            if (AppSittings.IgnoreCase)
+            try
             {
-                reg = new Regex(txtRegexStr.Text.Trim(), RegexOptions.IgnoreCase | RegexOptions.Compiled);
+                //获取是否忽略大小写配置
+                if (AppSittings.IgnoreCase)
+                {
+                    reg = new Regex(txtRegexStr.Text.Trim(), RegexOptions.IgnoreCase | RegexOptions.Compiled);
+                }
+                else
+                {
+                    reg = new Regex(txtRegexStr.Text.Trim(), RegexOptions.Compiled);
+                }
             }
-            else
+            catch (ArgumentException ex)
             {
-                reg = new Regex(txtRegexStr.Text.Trim(), RegexOptions.Compiled);
+                MessageBox.Show("正规表达式有误！\n" + ex.Message);
+                return;
             }
 
+            // One bold font, built from the form's font, serves every highlighted match.
+            Font boldFont = new Font(Font, FontStyle.Bold);
             //显示处理字串
             for (Match m = reg.Match(txtString.Text.Replace("\r\n", " ")); m.Success; m = m.NextMatch())
             {
@@ -55,8 +65,7 @@ namespace RegexTools
                     // Zero-length matches are skipped because they have no characters to colour.
                     txtResult.Select(m.Index, m.Length);
                     txtResult.SelectionColor = ColorTranslator.FromHtml(AppSittings.HightlightColor);
-                    // A new bold font is built from the form's font for each highlighted match.
-                    txtResult.SelectionFont = new Font(Font, FontStyle.Bold);
+                    txtResult.SelectionFont = boldFont;
                 }
             }
             txtResult.Refresh();
@@ -69,8 +78,17 @@ namespace RegexTools
         {
             txtResult.ResetText();
             txtResult.Text = string.Empty;
-            // Split and check always use IgnoreCase here; only find reads AppSittings.IgnoreCase.
-            Regex reg = new Regex(txtRegexStr.Text.Trim(), RegexOptions.IgnoreCase | RegexOptions.Compiled);
+            Regex reg;
+            try
+            {
+                // Like find, split ignores case only when AppSittings.IgnoreCase is set.
+                reg = new Regex(txtRegexStr.Text.Trim(), AppSittings.IgnoreCase ? RegexOptions.IgnoreCase | RegexOptions.Compiled : RegexOptions.Compiled);
+            }
+            catch (ArgumentException ex)
+            {
+                MessageBox.Show("正规表达式有误！\n" + ex.Message);
+                return;
+            }
             int i = 0;
             // Line breaks are removed entirely before splitting, so text on separate lines joins
             // into one string before the pattern is applied.
@@ -94,7 +112,16 @@ namespace RegexTools
         {
             txtResult.ResetText();
             txtResult.Text = string.Empty;
-            Regex reg = new Regex(txtRegexStr.Text.Trim(), RegexOptions.IgnoreCase | RegexOptions.Compiled);
+            Regex reg;
+            try
+            {
+                reg = new Regex(txtRegexStr.Text.Trim(), AppSittings.IgnoreCase ? RegexOptions.IgnoreCase | RegexOptions.Compiled : RegexOptions.Compiled);
+            }
+            catch (ArgumentException ex)
+            {
+                MessageBox.Show("正规表达式有误！\n" + ex.Message);
+                return;
+            }
             // Unlike find and split, the check tests the raw text with its line breaks intact.
             if (reg.IsMatch(txtString.Text))
             {
@@ -128,7 +155,15 @@ namespace RegexTools
         /// </summary>
         private void tsmConfigRegexLibManage_Click(object sender, EventArgs e)
         {
-            new RegexLibraryFrm { MdiParent = MdiParent }.ShowDialog(this);
+            try
+            {
+                new RegexLibraryFrm { MdiParent = MdiParent }.ShowDialog(this);
+            }
+            catch (System.Xml.XmlException ex)
+            {
+                // A library that cannot be read is kept as it is, as at start; 初始化 resets it.
+                MessageBox.Show("正规表达式库读取失败！\n" + ex.Message);
+            }
         }
         /// <summary>
         /// 工具 - 正规表达式库 - 初始化
@@ -191,12 +226,19 @@ namespace RegexTools
                     tsmRegexLib.DropDownItems.Add(oneTypeItem);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // Any failure while reading the library rebuilds it from scratch and refills the
-                // menu.
-                RegexLibrary.CreatRegexLibrary();
-                fillRegexLibMenu();
+                // Only a missing library is created and the menu refilled. A library that cannot be
+                // read is left as it is and the error shown; 初始化 resets it when the user asks.
+                if (!RegexLibrary.IsLibraryFileExists)
+                {
+                    RegexLibrary.CreatRegexLibrary();
+                    fillRegexLibMenu();
+                }
+                else
+                {
+                    MessageBox.Show("正规表达式库读取失败！\n" + ex.Message);
+                }
             }
         }
 

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -47,6 +49,28 @@ namespace RegexTools.Tests
         protected static void Click(Form form, string menuItemName)
         {
             MenuItem(Find<MenuStrip>(form, "menuStrip1").Items, menuItemName).PerformClick();
+        }
+
+        /// <summary>
+        /// Runs the action, closes every message box it shows and returns how many it showed.
+        /// </summary>
+        protected static int CloseMessageBoxes(Action action)
+        {
+            HashSet<Form> shown = new HashSet<Form>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToArray())
+                    {
+                        shown.Add(box);
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown.Count;
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -70,6 +71,45 @@ namespace RegexTools.Tests
         }
 
         [Fact]
+        public void NamesWithQuotesAreFoundLikeAnyOther()
+        {
+            const string Both = "say \"it's\"";
+            // A failed query shows an error message; none may appear.
+            Assert.Equal(0, CloseMessageBoxes(() =>
+            {
+                Assert.True(RegexLibrary.AddTypeNode(RegexLibrary.RootNodeName, "Joe's"));
+                Assert.True(RegexLibrary.AddTypeNode("Joe's", Both));
+                Assert.True(RegexLibrary.IsTypeNodeExists("Joe's", Both));
+                Assert.True(RegexLibrary.AddItem(Both, "it's"));
+                Assert.True(RegexLibrary.AddItem(Common, Both));
+
+                Assert.True(RegexLibrary.UpdateItemValue(Both, "[0-9]+"));
+                Assert.Equal("[0-9]+", RegexLibrary.GetItemValue(Both));
+                Assert.True(RegexLibrary.UpdateItemName("it's", "it is"));
+                Assert.Equal(new[] { "it is" }, Names("Joe's"));
+                Assert.True(RegexLibrary.DeleteItme(Both));
+                Assert.True(RegexLibrary.UpdateTypeNode("Joe's", "quoted", Both));
+                Assert.Equal(new[] { "quoted" }, RegexLibrary.GetTypeNodeList("Joe's"));
+                Assert.True(RegexLibrary.DeleteTypeNode(RegexLibrary.RootNodeName, "Joe's"));
+                Assert.Equal(new[] { "新建正规表达式1" }, Names(RegexLibrary.RootNodeName));
+            }));
+        }
+
+        [Fact]
+        public void ADamagedLibraryIsReportedAndKeptUntilInitialised()
+        {
+            const string Damaged = "<RegexLibrary><Type name=\"常用正规表达式\"><Item name=\"A\" value=\"x\" />";
+            File.WriteAllText(RegexLibrary.LibraryFile, Damaged);
+            mainFrm frm = null;
+            Assert.Equal(1, CloseMessageBoxes(() => frm = new mainFrm()));
+            frm.Show();
+            Assert.Equal(1, CloseMessageBoxes(() => Click(frm, "tsmConfigRegexLibManage")));
+            Assert.Equal(Damaged, File.ReadAllText(RegexLibrary.LibraryFile));
+            Assert.Empty(MenuItem(Find<MenuStrip>(frm, "menuStrip1").Items, "tsmRegexLib").DropDownItems);
+            frm.Close();
+        }
+
+        [Fact]
         public void LibraryMenuShowsSubcategoryItemsAndAnItemClickFillsTheRegexBox()
         {
             RegexLibrary.AddTypeNode(RegexLibrary.RootNodeName, "Web");
@@ -114,8 +154,7 @@ namespace RegexTools.Tests
             TreeView tree = Find<TreeView>(manager, "tvLibrary");
             TreeNode common = tree.Nodes[0].Nodes[0];
             tree.SelectedNode = common;
-            typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(common, MouseButtons.Left, 1, 0, 0) });
+            NodeClick(tree, common, MouseButtons.Left);
             DataGridView grid = Find<DataGridView>(manager, "dgvItemList");
 
             Edit(grid, 1, 0, "Hex");
@@ -134,6 +173,36 @@ namespace RegexTools.Tests
             ToolStripMenuItem library = MenuItem(Find<MenuStrip>(owner, "menuStrip1").Items, "tsmRegexLib");
             Assert.Equal(new[] { "新建正规表达式1", "HexNum", generated }, Texts(((ToolStripMenuItem)library.DropDownItems[0]).DropDownItems));
             owner.Close();
+        }
+
+        [Fact]
+        public void ManagerAddsItemsOnlyToTheCategoryLastClickedWithEitherButton()
+        {
+            RegexLibrary.AddTypeNode(RegexLibrary.RootNodeName, "Web");
+            mainFrm owner = new mainFrm();
+            owner.Show();
+            RegexLibraryFrm manager = new RegexLibraryFrm { Owner = owner };
+            manager.Show();
+            DataGridView grid = Find<DataGridView>(manager, "dgvItemList");
+            // The grid starts with the root's items; the root holds categories, so it takes no item.
+            grid.CurrentCell = grid.Rows[1].Cells[0];
+            Assert.Equal(1, CloseMessageBoxes(() => grid.BeginEdit(true)));
+            Assert.False(grid.IsCurrentCellInEditMode);
+
+            TreeView tree = Find<TreeView>(manager, "tvLibrary");
+            tree.SelectedNode = tree.Nodes[0].Nodes[0];
+            NodeClick(tree, tree.Nodes[0].Nodes[1], MouseButtons.Right);
+            Edit(grid, 0, 0, "Link");
+            Assert.Equal(new[] { "Link" }, Names("Web"));
+            Assert.Equal(new[] { "新建正规表达式1", "Link" }, Names(RegexLibrary.RootNodeName));
+            manager.Close();
+            owner.Close();
+        }
+
+        private static void NodeClick(TreeView tree, TreeNode node, MouseButtons button)
+        {
+            typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, button, 1, 0, 0) });
         }
 
         private static void Edit(DataGridView grid, int row, int column, string text)

@@ -48,24 +48,44 @@ namespace RegexTools.Tests
             Click(frm, "tsmRegexSplit");
             Assert.Equal(new[] { "0: Order ", "1:  and ", "2: , ref AB", "3: line ", "4:  two", "" },
                 Find<RichTextBox>(frm, "txtResult").Text.Replace("\r\n", "\n").Split('\n'));
+
+            // Ignore case is off, so "b" does not split at "B".
+            Find<TextBox>(frm, "txtString").Text = "aBcbd";
+            Find<TextBox>(frm, "txtRegexStr").Text = "b";
+            Click(frm, "tsmRegexSplit");
+            Assert.Equal("0: aBc\n1: d\n", Find<RichTextBox>(frm, "txtResult").Text.Replace("\r\n", "\n"));
             frm.Close();
         }
 
         [Fact]
         public void CheckShowsGreenOnAMatchAndRedWithout()
         {
-            mainFrm frm = Open(TwoLines, "LINE");
+            mainFrm frm = Open(TwoLines, "line");
             RichTextBox result = Find<RichTextBox>(frm, "txtResult");
             Click(frm, "tsmRegexCheck");
             Assert.Equal("字串包含和当前表达式相匹配的内容", result.Text);
             result.Select(0, 1);
             Assert.Equal(Color.Green.ToArgb(), result.SelectionColor.ToArgb());
 
-            Find<TextBox>(frm, "txtRegexStr").Text = "xyz";
+            // Ignore case is off, so "LINE" does not match "line".
+            Find<TextBox>(frm, "txtRegexStr").Text = "LINE";
             Click(frm, "tsmRegexCheck");
             Assert.Equal("字串包不含和当前表达式相匹配的内容", result.Text);
             result.Select(0, 1);
             Assert.Equal(Color.Red.ToArgb(), result.SelectionColor.ToArgb());
+            frm.Close();
+        }
+
+        [Fact]
+        public void AnInvalidPatternIsReportedAndLeavesTheResultAlone()
+        {
+            mainFrm frm = Open(TwoLines, "(Order");
+            RichTextBox result = Find<RichTextBox>(frm, "txtResult");
+            foreach (string item in new[] { "tsmRegexSplit", "tsmRegexCheck", "tsmRegexFind" })
+            {
+                Assert.Equal(1, CloseMessageBoxes(() => Click(frm, item)));
+                Assert.Equal(item == "tsmRegexFind" ? TwoLines.Replace("\r\n", "\n") : string.Empty, result.Text);
+            }
             frm.Close();
         }
 
