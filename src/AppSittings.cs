@@ -20,7 +20,7 @@ namespace RegexTools
         {
             set
             {
-                appSettings.Set("DefaultRegexString", value); ;
+                appSettings.Set("DefaultRegexString", value);
                 setAppSettingValue("DefaultRegexString", value);
             }
             get

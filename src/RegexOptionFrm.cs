@@ -14,7 +14,7 @@ namespace RegexTools
             InitializeComponent();
             //初始化
             txtRegexString.Text = AppSittings.DefaultRegexString;
-            lblHightlightColor.BackColor = ColorTranslator.FromHtml(AppSittings.HightlightColor); ;
+            lblHightlightColor.BackColor = ColorTranslator.FromHtml(AppSittings.HightlightColor);
             cbIgnoreCase.Checked = AppSittings.IgnoreCase;
         }
         /// <summary>
