@@ -242,7 +242,7 @@ namespace RegexTools
         /// </summary>
         private void fillTreeView()
         {
-            TreeNode RootNode = new TreeNode("正规表达式库");
+            TreeNode RootNode = new TreeNode(RegexLibrary.RootNodeName);
             foreach (string typeName in RegexLibrary.GetTypeNodeList())
             {
                 TreeNode tnType = new TreeNode(typeName);
